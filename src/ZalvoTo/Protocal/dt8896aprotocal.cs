@@ -288,7 +288,7 @@ namespace ZalvoTo.Protocal
             }
             for (int i = 0; i < bb.Length - 35; i++)
             {
-                if (bb[i] == 0xaa && bb[i + 1] == 0xd5 && bb[i + 2] == 0xf0 && bb[i + 35] == 0xd5)
+                if (bb[i] == 0xaa && bb[i + 1] == 0xd5 && bb[i + 2] == 0xf0 && bb[i + 35] == 0x0d)
                 {
                     datum = i;
                     break;

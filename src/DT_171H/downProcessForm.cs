@@ -1,0 +1,74 @@
+using System;
+using System.Windows.Forms;
+
+namespace DT_171H
+{
+    /// <summary>
+    /// Progress window shown while a meter file opens; Cancel stops the opening.
+    /// </summary>
+    public class downProcessForm : Form
+    {
+        public event EventHandler Cancel_Process_Event;
+
+        public int processValue
+        {
+            set
+            {
+                this.progressBar1.Value = value;
+            }
+        }
+
+        public downProcessForm()
+        {
+            InitializeComponent();
+        }
+
+        private void button_cancel_Click(object sender, EventArgs e)
+        {
+            if (Cancel_Process_Event != null)
+            {
+                Cancel_Process_Event(this, e);
+            }
+            this.Close();
+        }
+
+        public System.Windows.Forms.ProgressBar progressBar1;
+        private System.Windows.Forms.Button button_cancel;
+
+        private void InitializeComponent()
+        {
+            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.button_cancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // progressBar1
+            // 
+            this.progressBar1.Location = new System.Drawing.Point(12, 12);
+            this.progressBar1.Name = "progressBar1";
+            this.progressBar1.Size = new System.Drawing.Size(360, 23);
+            this.progressBar1.TabIndex = 0;
+            // 
+            // button_cancel
+            // 
+            this.button_cancel.Location = new System.Drawing.Point(297, 45);
+            this.button_cancel.Name = "button_cancel";
+            this.button_cancel.Size = new System.Drawing.Size(75, 23);
+            this.button_cancel.TabIndex = 1;
+            this.button_cancel.Text = "Cancel";
+            this.button_cancel.Click += new System.EventHandler(this.button_cancel_Click);
+            // 
+            // downProcessForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(384, 80);
+            this.ControlBox = false;
+            this.Controls.Add(this.progressBar1);
+            this.Controls.Add(this.button_cancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "downProcessForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.ResumeLayout(false);
+        }
+    }
+}
