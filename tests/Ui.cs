@@ -11,6 +11,7 @@ namespace DT852.Tests
     /// <summary>
     /// Runs the program from its Main on a thread of its own under the display, and takes each
     /// step in turn as a person would: a step is tried every 50 ms until it returns true.
+    /// Message boxes and file dialogs are read and filled as Mono's Windows Forms lays them out.
     /// </summary>
     static class Ui
     {
