@@ -13,20 +13,9 @@ namespace DT_171H.Chart
 
         public bool isChecked { get; set; }
 
-        private System.ComponentModel.IContainer components = null;
-
         public UserControl_Chart()
         {
             InitializeComponent();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
