@@ -165,14 +165,14 @@ namespace DT_171H
             int lenString = bb.Length;
             int positon = 0;
             int dataLen = 0;
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 1; i++)
             {
 
                 int datalen1 = bb[i + 1];
                 // The frame layout assumed here is 0xD5, a length byte n, n payload bytes, then
                 // 0x0D at offset n+2. For example, {D5,02,AA,BB,0D} matches at i=0 and returns
                 // {AA,BB}.
-                if (bb[i] == 0xd5 && bb[datalen1 + 2 + i] == 0x0d)
+                if (bb[i] == 0xd5 && datalen1 + 2 + i < bb.Length && bb[datalen1 + 2 + i] == 0x0d)
                 {
                     // The length byte must be smaller than the buffer length; otherwise the scan
                     // stops with nothing selected.
@@ -206,7 +206,7 @@ namespace DT_171H
                     // Uses the same 0xD5, length, payload, 0x0D pattern as returnDownloadData;
                     // reading past the end raises an exception that the empty catch turns into
                     // false.
-                    if (bb[i] == 0xd5 && bb[datalen1 + 2 + i] == 0x0d)
+                    if (bb[i] == 0xd5 && datalen1 + 2 + i < bb.Length && bb[datalen1 + 2 + i] == 0x0d)
                     {
                         rB = true;
                         break;
@@ -247,7 +247,7 @@ namespace DT_171H
             int lenString = bb.Length;
             int positon1 = 0;
             int dataLen = 0;
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 22; i++)
             {
                 // The marker is 0xD5 with 0x0D 22 bytes later; the returned copy starts at the
                 // 0xD5 itself and runs to the end of the buffer.
@@ -257,7 +257,7 @@ namespace DT_171H
                     break;
                 }
             }
-            // When no 0xD5 is present, positon1 stays 0 and the whole buffer is copied.
+            // When no marker is found, positon1 stays 0 and the whole buffer is copied.
             dataLen = lenString - positon1;
             //从checkSum字段开始读，并且读取data第一个字节。
             byte[] rByte = new byte[dataLen];
@@ -294,7 +294,7 @@ namespace DT_171H
         public static bool isDataLog(byte[] bb)
         {
             bool rB = false;
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 1; i++)
             {
                 // Only the 0xD5 marker and an F2 or F3 type byte are checked, not a length or
                 // terminator.
@@ -317,10 +317,8 @@ namespace DT_171H
             int positon1 = 0;
             // Buffers under five bytes are returned as the same array, not copied.
             if (bb.Length < 5) return bb;
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 1; i++)
             {
-                // && skips bb[i + 1] whenever bb[i] is not 0xD5, so the index past the end is read
-                // only when the last byte is 0xD5.
                 if (bb[i] == 0xd5 && bb[i + 1] == 0x04)
                 {
                     positon1 = i;
@@ -345,7 +343,7 @@ namespace DT_171H
             int lenString = bb.Length;
             int positon1 = 0;
             if (bb.Length < 5) return bb;
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 2; i++)
             {
                 // Looks for D5 03 F1; as in returnDDLResult, the copy runs from the marker to the
                 // end of the buffer.
@@ -394,7 +392,7 @@ namespace DT_171H
             int positon1 = 0;
             int dataLen;
             byte[] rByte = new byte[0];
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 2; i++)
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xa1)
                 {
@@ -403,7 +401,7 @@ namespace DT_171H
                     // the 0xD5 to the end of the buffer is returned; if nothing matches, the empty
                     // array above is returned.
                     int datalen1 = bb[i + 2];
-                    if (bb[datalen1 + 3 + i] == 0x0d)
+                    if (datalen1 + 3 + i < bb.Length && bb[datalen1 + 3 + i] == 0x0d)
                     {
                         positon1 = i;
                         dataLen = lenString - positon1;

@@ -168,22 +168,17 @@ namespace DT_171H
     public struct dt171Data//大小：28
     {
         /// <summary>
-        /// The offsets follow the byte widths in the trailing comments, while the declared types
-        /// are wider (uint and int 4 bytes, ulong 8). Each multi-byte field therefore overlaps the
-        /// following ones within the fixed 28 bytes.
+        /// The offsets follow the byte widths in the trailing comments, and each declared type is
+        /// as wide as its slot within the fixed 28 bytes.
         /// </summary>
         [FieldOffset(0)]
-        public uint data_num_total;//测量的数据总数 2
+        public ushort data_num_total;//测量的数据总数 2
 
         [FieldOffset(2)]
-        public uint data_num_current;//当前测量的数据点数
+        public ushort data_num_current;//当前测量的数据点数
 
-        /// <summary>
-        /// data_num_interval spans bytes 4 to 11, covering led_num_interval, start_model,
-        /// alarm_enable and the first byte of temp_low_alarm.
-        /// </summary>
         [FieldOffset(4)]
-        public ulong data_num_interval;//数据记录间隔
+        public uint data_num_interval;//数据记录间隔
 
         [FieldOffset(8)]
         public byte led_num_interval;//led灯闪烁间隔 1
@@ -195,23 +190,20 @@ namespace DT_171H
         public byte alarm_enable;//超限报警条件开关 1
 
         [FieldOffset(11)]
-        public int temp_low_alarm;//温度下限值 2
+        public short temp_low_alarm;//温度下限值 2
         [FieldOffset(13)]
-        public int temp_high_alarm;//温度上限值 2
+        public short temp_high_alarm;//温度上限值 2
 
         [FieldOffset(15)]
-        public int hum_low_alarm;//湿度下限值 2
+        public short hum_low_alarm;//湿度下限值 2
         [FieldOffset(17)]
-        public int hum_high_alarm;//湿度上限值 2
+        public short hum_high_alarm;//湿度上限值 2
 
         [FieldOffset(19)]
         public byte temp_unit;//温度单位 1
 
-        /// <summary>
-        /// num_year covers bytes 20 to 23, overlapping num_month and num_day.
-        /// </summary>
         [FieldOffset(20)]
-        public int num_year;//设备时间年份 2
+        public short num_year;//设备时间年份 2
         [FieldOffset(22)]
         public byte num_month;//1
         [FieldOffset(23)]

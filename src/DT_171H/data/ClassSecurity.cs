@@ -6,7 +6,7 @@ namespace DT_171H.data
 {
     public class ClassSecurity
     {
-        private static string key = "changeme";
+        private static string key = DT852.Properties.Settings.Default.des_key;
 
         private ClassSecurity() { }
 
@@ -24,12 +24,15 @@ namespace DT_171H.data
             byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(key.Substring(0, 8));
             byte[] rgbIV = rgbKey;
             byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
-            DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
-            MemoryStream mStream = new MemoryStream();
-            CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
-            cStream.Write(inputByteArray, 0, inputByteArray.Length);
-            cStream.FlushFinalBlock();
-            return Convert.ToBase64String(mStream.ToArray());
+            using (DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider())
+            using (ICryptoTransform transform = dCSP.CreateEncryptor(rgbKey, rgbIV))
+            using (MemoryStream mStream = new MemoryStream())
+            using (CryptoStream cStream = new CryptoStream(mStream, transform, CryptoStreamMode.Write))
+            {
+                cStream.Write(inputByteArray, 0, inputByteArray.Length);
+                cStream.FlushFinalBlock();
+                return Convert.ToBase64String(mStream.ToArray());
+            }
         }
 
         /// <summary>
@@ -40,12 +43,15 @@ namespace DT_171H.data
             byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(key.Substring(0, 8));
             byte[] rgbIV = rgbKey;
             byte[] inputByteArray = Convert.FromBase64String(decryptString);
-            DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
-            MemoryStream mStream = new MemoryStream();
-            CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
-            cStream.Write(inputByteArray, 0, inputByteArray.Length);
-            cStream.FlushFinalBlock();
-            return System.Text.Encoding.UTF8.GetString(mStream.ToArray());
+            using (DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider())
+            using (ICryptoTransform transform = dCSP.CreateDecryptor(rgbKey, rgbIV))
+            using (MemoryStream mStream = new MemoryStream())
+            using (CryptoStream cStream = new CryptoStream(mStream, transform, CryptoStreamMode.Write))
+            {
+                cStream.Write(inputByteArray, 0, inputByteArray.Length);
+                cStream.FlushFinalBlock();
+                return System.Text.Encoding.UTF8.GetString(mStream.ToArray());
+            }
         }
     }
 }

@@ -1,8 +1,8 @@
 /*
  * Fixes a 13-byte explicit layout for one recorded point: index, temperature, humidity and
  * recording time, moved to and from bytes by the Marshal-based converters. Each field starts at
- * its FieldOffset, but the int and uint fields are four bytes wide, so each one overlaps the field
- * after it in memory.
+ * its FieldOffset and is as wide as its slot: two bytes for the index, temperature, humidity and
+ * year, one for each other time part.
  */
 using System.Runtime.InteropServices;
 using DT_171H;
@@ -15,24 +15,24 @@ namespace DT_171H.data
         /// 数据的下标序号
         /// </summary>
         [FieldOffset(0)]
-        public uint data_num;
+        public ushort data_num;
 
         /// <summary>
         /// 温度
         /// </summary>
         [FieldOffset(2)]
-        public int data_temp;
+        public short data_temp;
         /// <summary>
         /// 湿度
         /// </summary>
         [FieldOffset(4)]
-        public int data_hum;
+        public short data_hum;
 
         /// <summary>
         /// 记录的时间
         /// </summary>
         [FieldOffset(6)]
-        public int num_year;
+        public short num_year;
         [FieldOffset(8)]
         public byte num_month;
         [FieldOffset(9)]
