@@ -51,6 +51,20 @@ namespace DT852.Tests
         }
 
         [Fact]
+        public void AHeaderByteAtTheEndLeavesTheBufferWhole()
+        {
+            byte[] partial = new byte[19];
+            partial[18] = 0xd5;
+            Assert.Equal(partial, dt8896aprotocal.returnDeviceMemory(partial));
+            Assert.Equal(partial, dt8896aprotocal.returnDDLResult(partial));
+            Assert.Equal(partial, dt8896aprotocal.returnDeviceResult(partial));
+            Assert.Equal(partial, dt8896aprotocal.returnDownLoadResult(partial));
+            Assert.Equal(partial, dt8896aprotocal.returnDeviceName(partial));
+            partial[17] = 0xd5; partial[18] = 0xa1;
+            Assert.Equal(partial, dt8896aprotocal.returnDeviceName(partial));
+        }
+
+        [Fact]
         public void SegmentDigitsAndUnitFlag()
         {
             Assert.Equal("8", dt8896aprotocal.getNum("11111111"));

@@ -188,7 +188,7 @@ namespace ZalvoTo.Protocal
             {
                 return bb;
             }
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 1; i++)
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xa2)
                 {
@@ -222,7 +222,7 @@ namespace ZalvoTo.Protocal
             {
                 return bb;
             }
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 1; i++)
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xf1)
                 {
@@ -243,7 +243,7 @@ namespace ZalvoTo.Protocal
             {
                 return bb;
             }
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 1; i++)
             {
                 if ((bb[i] == 0xd5 && bb[i + 1] == 0xfb) || (bb[i] == 0xd5 && bb[i + 1] == 0xfa)) //如果接收到此数据，则查找此数据的位置，并放置到数组此位开始
                 {
@@ -264,7 +264,7 @@ namespace ZalvoTo.Protocal
             {
                 return bb;
             }
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 1; i++)
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xf2 || bb[i] == 0xd5 && bb[i + 1] == 0xf3)
                 {
@@ -307,7 +307,7 @@ namespace ZalvoTo.Protocal
             {
                 return bb;
             }
-            for (int i = 0; i < bb.Length; i++)
+            for (int i = 0; i < bb.Length - 2; i++)
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xa1 && bb[i + 2] == 0x05)
                 {
