@@ -174,8 +174,8 @@ namespace DT_171H
                 // {AA,BB}.
                 if (bb[i] == 0xd5 && datalen1 + 2 + i < bb.Length && bb[datalen1 + 2 + i] == 0x0d)
                 {
-                    // The length byte must be smaller than the buffer length; otherwise the scan
-                    // stops with nothing selected.
+                    // The bound test above already keeps the length byte below the buffer
+                    // length, so the frame is always selected here.
                     if (bb.Length > bb[i + 1])
                     {
                         positon = i + 2;

@@ -29,14 +29,5 @@ namespace DT852.Properties {
                 this["temp_sort"] = value;
             }
         }
-        
-        [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("changeme")]
-        public string des_key {
-            get {
-                return ((string)(this["des_key"]));
-            }
-        }
     }
 }

@@ -6,7 +6,7 @@ namespace DT_171H.data
 {
     public class ClassSecurity
     {
-        private static string key = DT852.Properties.Settings.Default.des_key;
+        private static string key = "changeme";
 
         private ClassSecurity() { }
 
