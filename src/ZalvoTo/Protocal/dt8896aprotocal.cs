@@ -53,12 +53,12 @@ namespace ZalvoTo.Protocal
         public static float getData(string str)
         {
             int val = 0;
-            string ti = str.Substring(18, 2);
-            if (ti != "00")
+            string unitHex = str.Substring(18, 2);
+            if (unitHex != "00")
             {
-                int vx = Convert.ToInt32(ti, 16);
-                string v = Convert.ToString(vx, 2).PadLeft(8, '0');
-                string cf = getCorF(v);
+                int unitByte = Convert.ToInt32(unitHex, 16);
+                string unitBits = Convert.ToString(unitByte, 2).PadLeft(8, '0');
+                string cf = getCorF(unitBits);
                 val = int.Parse(cf);
              }
             return val ;
@@ -66,7 +66,7 @@ namespace ZalvoTo.Protocal
         
         public static bool isDataLength(byte[] bb)
         {
-            bool isDL = false;
+            bool flag = false;
             try
             {
                 for (int i = 0; i < bb.Length; i++)
@@ -74,7 +74,7 @@ namespace ZalvoTo.Protocal
 
                     if (bb[i] == 0xd5 && bb[i+1]==0xf1)
                     {
-                        isDL = true;
+                        flag = true;
 
                     }
 
@@ -82,11 +82,11 @@ namespace ZalvoTo.Protocal
             }
             catch { }
 
-            return isDL;
+            return flag;
         }
         public static bool isDelAllData(byte[] bb)
         {
-            bool isDL = false;
+            bool flag = false;
             try
             {
                 for (int i = 0; i < bb.Length; i++)
@@ -94,7 +94,7 @@ namespace ZalvoTo.Protocal
 
                     if (bb[i] == 0xd5 && bb[i + 1] == 0xfd && bb[i + 2] == 0x0d)
                     {
-                        isDL = true;
+                        flag = true;
 
                     }
 
@@ -102,11 +102,11 @@ namespace ZalvoTo.Protocal
             }
             catch { }
 
-            return isDL;
+            return flag;
         }
         public static bool isRealSettingTime(byte[] bb)
         {
-            bool isDL = false;
+            bool flag = false;
             try
             {
                 for (int i = 0; i < bb.Length; i++)
@@ -114,7 +114,7 @@ namespace ZalvoTo.Protocal
 
                     if (bb[i] == 0xd5 && bb[i + 1] == 0xfe)
                     {
-                        isDL = true;
+                        flag = true;
 
                     }
 
@@ -122,11 +122,11 @@ namespace ZalvoTo.Protocal
             }
             catch { }
 
-            return isDL;
+            return flag;
         }
         public static bool isDatalogSetting(byte[] bb)
         {
-            bool isDL = false;
+            bool flag = false;
             if (bb.Length > 7)
             {
                 try
@@ -137,14 +137,14 @@ namespace ZalvoTo.Protocal
                         {
                             if (bb[i + 1] == 0xfa)
                             {
-                                isDL = true;
+                                flag = true;
 
 
 
                             }
                             if (bb[i + 1] == 0xfb)
                             {
-                                isDL = true;
+                                flag = true;
 
 
 
@@ -156,21 +156,21 @@ namespace ZalvoTo.Protocal
                 catch { }
             }
 
-            return isDL;
+            return flag;
         }
         public static bool isDeviceMemory(byte[] bb)
         {
-            bool isDL = false;
+            bool flag = false;
             try
             {
                 if (bb.Length < 8)
-                    return isDL;
+                    return flag;
                 for (int i = 0; i < bb.Length; i++)
                 {
 
                     if (bb[i] == 0xd5 && bb[i + 1] == 0xa2)
                     {
-                        isDL = true;
+                        flag = true;
              
                     }
 
@@ -178,12 +178,12 @@ namespace ZalvoTo.Protocal
             }
             catch { }
 
-            return isDL;
+            return flag;
         }
         public static byte[] returnDeviceMemory(byte[] bb)
         {
-            int head = bb.Length;
-            int datum = 0;
+            int lenString = bb.Length;
+            int position = 0;
             if (bb.Length < 5)
             {
                 return bb;
@@ -192,32 +192,32 @@ namespace ZalvoTo.Protocal
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xa2)
                 {
-                    datum = i;
+                    position = i;
                     break;
                 }
             }
-            int a = head - datum;
-            byte[] b = new byte[a];
-            Array.Copy(bb, datum, b, 0, a);
-            return b;
+            int dataLen = lenString - position;
+            byte[] rByte = new byte[dataLen];
+            Array.Copy(bb, position, rByte, 0, dataLen);
+            return rByte;
         }
         public static bool isDataLog(byte[] bb)
         {
-            bool isDL = false;
+            bool flag = false;
             for (int i = 0; i < bb.Length - 1; i++)
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xf2 || bb[i] == 0xd5 && bb[i + 1] == 0xf3)
                 {
-                    isDL = true;
+                    flag = true;
                     break;
                 }
             }
-            return isDL;
+            return flag;
         }
         public static byte[] returnDDLResult(byte[] bb)
         {
-            int head = bb.Length;
-            int datum = 0;
+            int lenString = bb.Length;
+            int position = 0;
             if (bb.Length < 5)
             {
                 return bb;
@@ -226,19 +226,19 @@ namespace ZalvoTo.Protocal
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xf1)
                 {
-                    datum = i;
+                    position = i;
                     break;
                 }
             }
-            int a = head - datum;
-            byte[] b = new byte[a];
-            Array.Copy(bb, datum, b, 0, a);
-            return b;
+            int dataLen = lenString - position;
+            byte[] rByte = new byte[dataLen];
+            Array.Copy(bb, position, rByte, 0, dataLen);
+            return rByte;
         }
         public static byte[] returnDeviceResult(byte[] bb)
         {
-            int head = bb.Length;
-            int datum = 0;
+            int lenString = bb.Length;
+            int position = 0;
             if (bb.Length < 8)
             {
                 return bb;
@@ -247,19 +247,19 @@ namespace ZalvoTo.Protocal
             {
                 if ((bb[i] == 0xd5 && bb[i + 1] == 0xfb) || (bb[i] == 0xd5 && bb[i + 1] == 0xfa)) //如果接收到此数据，则查找此数据的位置，并放置到数组此位开始
                 {
-                    datum = i;
+                    position = i;
                     break;
                 }
             }
-            int a = head - datum;
-            byte[] b = new byte[a];
-            Array.Copy(bb, datum, b, 0, a);
-            return b;
+            int dataLen = lenString - position;
+            byte[] rByte = new byte[dataLen];
+            Array.Copy(bb, position, rByte, 0, dataLen);
+            return rByte;
         }
         public static byte[] returnDownLoadResult(byte[] bb)
         {
-            int head = bb.Length;
-            int datum = 0;
+            int lenString = bb.Length;
+            int position = 0;
             if (bb.Length < 19)
             {
                 return bb;
@@ -268,20 +268,20 @@ namespace ZalvoTo.Protocal
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xf2 || bb[i] == 0xd5 && bb[i + 1] == 0xf3)
                 {
-                    datum = i;
+                    position = i;
                     break;
                 }
             }
-            int a = head - datum;
-            byte[] b = new byte[a];
-            Array.Copy(bb, datum, b, 0, a);
-            return b;
+            int dataLen = lenString - position;
+            byte[] rByte = new byte[dataLen];
+            Array.Copy(bb, position, rByte, 0, dataLen);
+            return rByte;
         }
 
         public static byte[] returnResult(byte[] bb)
         {
-            int head = bb.Length;
-            int datum = 0;
+            int lenString = bb.Length;
+            int position = 0;
             if (bb.Length < 19)
             {
                 return bb;
@@ -290,19 +290,19 @@ namespace ZalvoTo.Protocal
             {
                 if (bb[i] == 0xaa && bb[i + 1] == 0xd5 && bb[i + 2] == 0xf0 && bb[i + 35] == 0x0d)
                 {
-                    datum = i;
+                    position = i;
                     break;
                 }
             }
-            int a = head - datum;
-            byte[] b = new byte[a];
-            Array.Copy(bb, datum, b, 0, a);
-            return b;
+            int dataLen = lenString - position;
+            byte[] rByte = new byte[dataLen];
+            Array.Copy(bb, position, rByte, 0, dataLen);
+            return rByte;
         }
         public static byte[] returnDeviceName(byte[] bb)
         {
-            int head = bb.Length;
-            int datum = 0;
+            int lenString = bb.Length;
+            int position = 0;
             if (bb.Length < 9)
             {
                 return bb;
@@ -311,14 +311,14 @@ namespace ZalvoTo.Protocal
             {
                 if (bb[i] == 0xd5 && bb[i + 1] == 0xa1 && bb[i + 2] == 0x05)
                 {
-                    datum = i;
+                    position = i;
                     break;
                 }
             }
-            int a = head - datum;
-            byte[] b = new byte[a];
-            Array.Copy(bb, datum, b, 0, a);
-            return b;
+            int dataLen = lenString - position;
+            byte[] rByte = new byte[dataLen];
+            Array.Copy(bb, position, rByte, 0, dataLen);
+            return rByte;
         }
          public static byte[] CopyToBig(byte[] bBig, byte[] bSmall)
         {
@@ -424,12 +424,12 @@ namespace ZalvoTo.Protocal
             }
             else
             {
-                int a = index / 256;
-                int b = index % 256;
+                int high = index / 256;
+                int low = index % 256;
                 s[0] = 0xd5;
                 s[1] = 0xf2;
-                s[2] = (byte)b;
-                s[3] = (byte)a;
+                s[2] = (byte)low;
+                s[3] = (byte)high;
                 s[4] = 0x0d;
 
             }
