@@ -27,7 +27,7 @@ namespace DT_171H.Protocal
             if (byteStr != null && byteStr.Length > 8)
             {
                 // A real-time frame starts pkgHead, 0x07, 00, 00, 04.
-                if (byteStr[0] == AppString.pkgHead && byteStr[1] == (byte)0x07 && byteStr[2] == 0 && byteStr[3] == 0 && byteStr[4] == 4)
+                if (byteStr[0] == AppString.pkgHead && byteStr[1] == 0x07 && byteStr[2] == AppString.hex_00 && byteStr[3] == AppString.hex_00 && byteStr[4] == 4)
                 {
                     isC = true;
                 }
@@ -42,7 +42,7 @@ namespace DT_171H.Protocal
         public static float getRealDataTemp(byte byteLow, byte byteHight)
         {
             float result = float.MinValue;
-            result = (int)(byteHight * 256 + byteLow);
+            result = byteHight * 256 + byteLow;
             result = result / 10;
             return result;
         }
@@ -69,7 +69,7 @@ namespace DT_171H.Protocal
             float result = float.MinValue;
             // The sum is computed in int arithmetic: bytes 0x10, 0x0E, 0, 0 give 3600, while a top
             // byte of 0x80 or more wraps to a negative number before the float conversion.
-            result = (int)(bhight2 * 256 * 256 * 256 + bhight1 * 256 * 256 + blow2 * 256 + blow1);
+            result = bhight2 * 256 * 256 * 256 + bhight1 * 256 * 256 + blow2 * 256 + blow1;
             return result;
         }
         /// <summary>
@@ -128,9 +128,8 @@ namespace DT_171H.Protocal
         {
             if (rbyte.Length > 5)
             {
-                // 0x3F is the same value as pkgHead; a set confirmation is 3F 03 00 00 03 followed
-                // by at least one more byte.
-                if (rbyte[0] == 0x3F && rbyte[1] == 0x03 && rbyte[2] == 0x00 && rbyte[3] == 0x00 && rbyte[4] == 0x03)
+                // A set confirmation is 3F 03 00 00 03 followed by at least one more byte.
+                if (rbyte[0] == AppString.pkgHead && rbyte[1] == 0x03 && rbyte[2] == AppString.hex_00 && rbyte[3] == AppString.hex_00 && rbyte[4] == 0x03)
                 {
                     return true;
                 }
@@ -186,9 +185,9 @@ namespace DT_171H.Protocal
                 // Uses the same settings header as hexStringIsCorrectSelectSettingData; bytes 7
                 // and 8 give the little-endian package count, so 0x2C, 0x01 gives 300. Returns 0
                 // when the header or length does not match.
-                if (byteStr[0] == 0x3F && byteStr[1] == 0x1F && byteStr[2] == 0x00 && byteStr[3] == 0x00 && byteStr[4] == 0x01)
+                if (byteStr[0] == AppString.pkgHead && byteStr[1] == AppString.hex_1f && byteStr[2] == AppString.hex_00 && byteStr[3] == AppString.hex_00 && byteStr[4] == AppString.hex_01)
                 {
-                    return ((int)getLowHightBitData(byteStr[7], byteStr[8]));
+                    return (int)getLowHightBitData(byteStr[7], byteStr[8]);
                 }
             }
 
@@ -199,7 +198,7 @@ namespace DT_171H.Protocal
         {
             if (byteStr.Length > 12)
             {
-                if (byteStr[0] == 0x3F && byteStr[1] == 0x1F && byteStr[2] == 0x00 && byteStr[3] == 0x00 && byteStr[4] == 0x01)
+                if (byteStr[0] == AppString.pkgHead && byteStr[1] == AppString.hex_1f && byteStr[2] == AppString.hex_00 && byteStr[3] == AppString.hex_00 && byteStr[4] == AppString.hex_01)
                 {
                     // Bytes 9 to 12 hold the interval, lowest byte first.
                     return getLowHight4BitData(byteStr[9], byteStr[10], byteStr[11], byteStr[12]);
@@ -213,7 +212,7 @@ namespace DT_171H.Protocal
         {
             if (byteStr.Length > 32)
             {
-                if (byteStr[0] == 0x3F && byteStr[1] == 0x1F && byteStr[2] == 0x00 && byteStr[3] == 0x00 && byteStr[4] == 0x01)
+                if (byteStr[0] == AppString.pkgHead && byteStr[1] == AppString.hex_1f && byteStr[2] == AppString.hex_00 && byteStr[3] == AppString.hex_00 && byteStr[4] == AppString.hex_01)
                 {
                     // The year comes from bytes 25-26 little-endian, and month, day, hour, minute
                     // and second are single bytes 27 to 31. The joined text is read by
@@ -238,8 +237,7 @@ namespace DT_171H.Protocal
         public static bool isCalibrateData(byte[] byteStr)
         {
             bool isC = false;
-            // 85 is 0x55.
-            if (byteStr[0] == AppString.pkgHead && byteStr[1] == 0x07 && byteStr[2] == AppString.hex_00 && byteStr[3] == AppString.hex_00 && byteStr[4] == 85)
+            if (byteStr[0] == AppString.pkgHead && byteStr[1] == 0x07 && byteStr[2] == AppString.hex_00 && byteStr[3] == AppString.hex_00 && byteStr[4] == 0x55)
             {
                 isC = true;
             }
@@ -253,8 +251,7 @@ namespace DT_171H.Protocal
         public static bool isCalibrateSetupData(byte[] byteStr)
         {
             bool isC = false;
-            // 170 is 0xAA.
-            if (byteStr[0] == AppString.pkgHead && byteStr[1] == 0x07 && byteStr[2] == 0x00 && byteStr[3] == 0x00 && byteStr[4] == 170)
+            if (byteStr[0] == AppString.pkgHead && byteStr[1] == 0x07 && byteStr[2] == AppString.hex_00 && byteStr[3] == AppString.hex_00 && byteStr[4] == 0xAA)
             {
                 isC = true;
             }
