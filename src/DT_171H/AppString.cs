@@ -162,7 +162,6 @@ namespace DT_171H
         public static byte[] returnDownloadData(byte[] bb)
         {
 
-            int lenString = bb.Length;
             int positon = 0;
             int dataLen = 0;
             for (int i = 0; i < bb.Length - 1; i++)
@@ -460,12 +459,12 @@ namespace DT_171H
             // The mask 0x0F moves 4 bits per step, so each output byte holds one 4-bit nibble,
             // lowest first: 0x1234 gives {0x04,0x03,0x02,0x01}. Bits above the lowest 16 are
             // dropped.
-            int lenbit = 0x0f;
+            int nibbleMask = 0x0f;
             int MoveBit = 4;
             for (int i = 0; i < 4; i++)
             {
-                int neg = lenbit << (MoveBit * i);
-                int temp = Num & neg;
+                int mask = nibbleMask << (MoveBit * i);
+                int temp = Num & mask;
                 temp >>= (MoveBit) * i;
                 rByte[i] = (byte)temp;
             }
