@@ -209,37 +209,37 @@ namespace DT_171H
                     try
                     {
                         //show the data in dataGridView
-                        string templature = value[1];
-                        string humudile = value[2];
+                        string t1 = value[1];
+                        string t2 = value[2];
                         //Processing overrange
                         switch (DT852.Properties.Settings.Default.temp_sort)
                         {
                             case 0:             
-                                if ((templature == "-300.0") || (templature == "2000"))
+                                if ((t1 == "-300.0") || (t1 == "2000"))
                                 {
                                     value[1] = "OL";
                                 }
-                                if ((humudile == "-300.0") || (humudile == "2000"))
+                                if ((t2 == "-300.0") || (t2 == "2000"))
                                 {
                                     value[2] = "OL";
                                 }
                                 break;
                             case 1:
-                                if ((templature == "-508.0") || (templature == "3632"))
+                                if ((t1 == "-508.0") || (t1 == "3632"))
                                 {
                                     value[1] = "OL";
                                 }
-                                if ((humudile == "-508.0") || (humudile == "3632"))
+                                if ((t2 == "-508.0") || (t2 == "3632"))
                                 {
                                     value[2] = "OL";
                                 }
                                 break;
                             case 2:
-                                if ((templature == "-26.85") || (templature == "2273.15"))
+                                if ((t1 == "-26.85") || (t1 == "2273.15"))
                                 {
                                     value[1] = "OL";
                                 }
-                                if ((humudile == "-26.85") || (humudile == "2273.15"))
+                                if ((t2 == "-26.85") || (t2 == "2273.15"))
                                 {
                                     value[2] = "OL";
                                 }
@@ -258,8 +258,7 @@ namespace DT_171H
             else
             {
                 //get the stream data
-                string id;
-                id = value[0];
+                string id = value[0];
                 if (isfirstOpen)
                 {
                     if (id == "hsd")
@@ -284,37 +283,37 @@ namespace DT_171H
                     }
                     else
                     {
-                        string templature = value[1];
-                        string humudile = value[2];
+                        string t1 = value[1];
+                        string t2 = value[2];
                         //Processing overrange
                         switch (DT852.Properties.Settings.Default.temp_sort)
                         {
                             case 0:
-                                if ((templature == "-300.0") || (templature == "2000"))
+                                if ((t1 == "-300.0") || (t1 == "2000"))
                                 {
                                     value[1] = "OL";
                                 }
-                                if ((humudile == "-300.0") || (humudile == "2000"))
+                                if ((t2 == "-300.0") || (t2 == "2000"))
                                 {
                                     value[2] = "OL";
                                 }
                                 break;
                             case 1:
-                                if ((templature == "-508.0") || (templature == "3632"))
+                                if ((t1 == "-508.0") || (t1 == "3632"))
                                 {
                                     value[1] = "OL";
                                 }
-                                if ((humudile == "-508.0") || (humudile == "3632"))
+                                if ((t2 == "-508.0") || (t2 == "3632"))
                                 {
                                     value[2] = "OL";
                                 }
                                 break;
                             case 2:
-                                if ((templature == "-26.85") || (templature == "2273.15"))
+                                if ((t1 == "-26.85") || (t1 == "2273.15"))
                                 {
                                     value[1] = "OL";
                                 }
-                                if ((humudile == "-26.85") || (humudile == "2273.15"))
+                                if ((t2 == "-26.85") || (t2 == "2273.15"))
                                 {
                                     value[2] = "OL";
                                 }
@@ -330,21 +329,20 @@ namespace DT_171H
             showGraphThread(value);
 		}
 
-        private void showGraphThread(object svalue)
+        private void showGraphThread(string[] value)
         {
-            string[] value = svalue as string[];
-            string id2 = value[0];
-            if (id2 == "hsd")
+            string id = value[0];
+            if (id == "hsd")
             {
                 showDataState = 1;
                 graph2_method1(userControl_Chart2);
          	}
-            else if (id2 == "ssd")
+            else if (id == "ssd")
             {
                 showDataState = 0;
                 graph2_method1(userControl_Chart2);
         	}
-            else if (id2 == "kew")
+            else if (id == "kew")
             {
                 showDataState = 2;
                 graph2_method1(userControl_Chart2);
@@ -925,8 +923,6 @@ namespace DT_171H
 
     
 
-        private static MethodInvoker InitDataGridViewInvoker;
-
         private void tabControl_show_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (1 == this.tabControl_show.SelectedIndex)
@@ -995,16 +991,14 @@ namespace DT_171H
             open.Filter = "Meter Files(*.IMTR) | *.IMTR|ALL Files(*.*) | *.*";
             if (open.ShowDialog() == DialogResult.OK)
             {
-                string filename = Path.GetFileName(open.FileName);
-                string fileden = Path.GetDirectoryName(open.FileName);
-                string folderpath = open.FileName;
-                if (!File.Exists(folderpath))
+                string filePath = open.FileName;
+                if (!File.Exists(filePath))
                 {
-                    System.Windows.Forms.MessageBox.Show(string.Format("File {0} does not Exist", folderpath));
+                    System.Windows.Forms.MessageBox.Show(string.Format("File {0} does not Exist", filePath));
                     return;
                 }
                
-                using (System.IO.FileStream sourceFile = new System.IO.FileStream(folderpath, FileMode.Open))
+                using (System.IO.FileStream sourceFile = new System.IO.FileStream(filePath, FileMode.Open))
                 {
                     
                     BinaryFormatter binFmt = new BinaryFormatter();
@@ -1087,11 +1081,8 @@ namespace DT_171H
             }
            
         }
-        private void OpenData(object value)
+        private void OpenData(List<string[]> mylist)
         {
-          List<string[]> mylist=value as List<string[]>;
-            MethodInvoker InitInvokerupdate4 =null;
-            
             for (int i = 0; i < mylist.Count; i++)
             {           
                     if (isStopOpen)
@@ -1101,10 +1092,10 @@ namespace DT_171H
                         }
                     if (this.dataGridView2.InvokeRequired)
                     {                    
-                        this.dataGridView2.Invoke(InitInvokerupdate4 ?? (InitInvokerupdate4 = delegate
+                        this.dataGridView2.Invoke((MethodInvoker)delegate
                         {
                             showDataThread(mylist[i]);
-                        }));
+                        });
                     }
                     else
                     {
@@ -1119,12 +1110,11 @@ namespace DT_171H
         private void showUIProcess_open(object inum)
         {
             int iNum = (int)inum;
-                MethodInvoker InitInvoker3 = null;
                 try
                 {
                     if (downprocess.InvokeRequired)
                 {                 
-                    downprocess.Invoke(InitInvoker3 ?? (InitInvoker3 = delegate
+                    downprocess.Invoke((MethodInvoker)delegate
                 {
                     downprocess.processValue = iNum;
 
@@ -1133,7 +1123,7 @@ namespace DT_171H
                         downprocess.Close();
                         UpdateGraphUI2();
                     }
-                }));
+                });
             }
             else
             {
@@ -1249,7 +1239,7 @@ namespace DT_171H
                         sw.Close();
                         myStream.Close();
                         this.isFileSave = true;
-                        MessageBox.Show("Data has been exported to：" + saveDlg.FileName.ToString(), "Exporting Completed", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show("Data has been exported to：" + saveDlg.FileName, "Exporting Completed", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     catch (Exception e)
                     {
